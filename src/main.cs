@@ -657,7 +657,7 @@ public class main : MonoBehaviour
             gameObject.GetComponent<OnePlayer>().point = 0;
             if (DontDestroy.GetComponent<DonDestroyScript>().SelectManyPlayerOnOne == false)
             {
-                gameObject.GetComponent<OnePlayer>().score.text = "0";
+                gameObject.GetComponent<OnePlayer>().Score.text = "0";
             }
 
 
@@ -1152,8 +1152,8 @@ public class main : MonoBehaviour
             if (TorusBigResult == 0)
             {
                 bigTorusDone = true;
-                LevelActiv();
                 TorusSize = "Small";
+                LevelActiv();
                 // Once the big-ring goal is met, the big rings still unthrown are taken out of
                 // Popitki, so that Popitki then holds only the small rings.
                 Popitki = Popitki - PopitkiBig;
