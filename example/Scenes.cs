@@ -86,6 +86,7 @@ public static class Scenes
         Player2 players = Add<Player2>("Players", menu.FastPlayPanel);
         Player2 onOne = Add<Player2>("Level22", levels);
         play.visRnd = onOne.gameObject;
+        onOne.gameObject.SetActive(false);
         foreach (Player2 p in new[] { players, onOne })
         {
             p.levels = play;
