@@ -100,8 +100,8 @@ public class Host
         if (Engine.Scene != scene) { atSpawn = null; Engine.Frame(); }
         // The spawn point's trigger: a waiting ring's Point is in it until the ring is thrown.
         GameObject spawn = GameObject.Find("Spawn");
-        GameObject ring = GameObject.FindGameObjectsWithTag("Torus").FirstOrDefault(r => !Thrown(r));
         if (spawn == null) return;
+        GameObject ring = GameObject.FindGameObjectsWithTag("Torus").FirstOrDefault(r => !Thrown(r));
         if (atSpawn != null && atSpawn != ring) Engine.Trigger(Engine.Tree(atSpawn).First(p => p.name == "Point"), spawn, false);
         if (ring != null && atSpawn != ring) Engine.Trigger(Engine.Tree(ring).First(p => p.name == "Point"), spawn, true);
         atSpawn = ring;

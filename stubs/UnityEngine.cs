@@ -36,7 +36,7 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
-        public bool active { get => activeInHierarchy; set => SetActive(value); }
+        public bool active => activeInHierarchy;
         internal override bool Gone => destroyed;
         public GameObject gameObject => this;
 
@@ -133,7 +133,6 @@ namespace UnityEngine
         public Vector3 position;
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Vector3 eulerAngles;
-        public int childCount => children.Count;
 
         public Transform parent
         {
@@ -157,7 +156,6 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
     }
 
     public struct Color
@@ -219,11 +217,11 @@ namespace UnityEngine
         public static void Quit() => quitting?.Invoke();
     }
 
-    public struct Resolution { public int width, height; }
+    public struct Resolution { public int width; }
 
     public static class Screen
     {
-        public static Resolution currentResolution => new Resolution { width = 480, height = 800 };
+        public static Resolution currentResolution => new Resolution { width = 480 };
     }
 
     public static class Debug

@@ -4,9 +4,9 @@ using static Play;
 
 public class LevelTests
 {
-    static Play Level(int n, string sql = null)
+    static Play Level(int n, string sql = null, params object[] values)
     {
-        var play = new Play(sql ?? "update levelsResult set LevelsActive = 1 where Levels <= @p0", n);
+        var play = sql == null ? new Play("update levelsResult set LevelsActive = @p0 where Levels <= @p1", 1, n) : new Play(sql, values);
         play.Do("Play.PlayClickFunction", "Level" + n + ".ClickLevel");
         return play;
     }
@@ -22,8 +22,8 @@ public class LevelTests
         Assert.Contains("NewGame/ScoreOnNextLevel: 3200", play.Said);
         Assert.Contains("+ NewGame/Star5", play.Said);
         Assert.Contains("+ NewGame/NextLevelSprite", play.Said);
-        Assert.Equal(1, play.Get("select count(*) from levelsResult where Levels = 1 and Star = 5 and Score = 3200"));
-        Assert.Equal(1, play.Get("select LevelsActive from levelsResult where Levels = 2"));
+        Assert.Equal(1, play.Get("select count(*) from levelsResult where Levels = @p0 and Star = @p1 and Score = @p2", 1, 5, 3200));
+        Assert.Equal(1, play.Get("select LevelsActive from levelsResult where Levels = @p0", 2));
         Assert.Equal(3200, play.Get("select AllScore from Main"));
         play.Do("Main Camera.nextLevel");
         Assert.Equal("Level2", Engine.Scene);
@@ -78,7 +78,7 @@ public class LevelTests
         Assert.Equal(2, Game.Popitki);
         play.Do("drag 0 100", "hit 5");
         Assert.Contains("NewGame/ScoreOnNextLevel: 5350", play.Said);
-        Assert.Equal(5, play.Get("select Star from levelsResult where Levels = 6"));
+        Assert.Equal(5, play.Get("select Star from levelsResult where Levels = @p0", 6));
     }
 
     [Fact]
@@ -101,13 +101,13 @@ public class LevelTests
     [Fact]
     public void WeakerReplayKeepsTheStoredResultAndUnlockingKeepsTheNextOne()
     {
-        using var play = Level(1, "update levelsResult set Star = 5, Score = 3250, LevelsActive = 1 where Levels = 1; update levelsResult set Star = 4, Score = 999, LevelsActive = 1 where Levels = 2");
+        using var play = Level(1, "update levelsResult set Star = @p0, Score = @p1, LevelsActive = @p2 where Levels = @p3; update levelsResult set Star = @p4, Score = @p5, LevelsActive = @p2 where Levels = @p6", 5, 3250, 1, 1, 4, 999, 2);
         play.Do("drag 0 100", "miss", "drag 0 100", "miss", "drag 0 100", "miss");
         play.Do("drag 0 100", "hit 1", "drag 0 100", "hit 2", "drag 0 100", "hit 3");
         Assert.Equal(4, Game.starCol);
-        Assert.Equal(3250, play.Get("select Score from levelsResult where Levels = 1"));
+        Assert.Equal(3250, play.Get("select Score from levelsResult where Levels = @p0", 1));
         play.Do("Main Camera.startGame", "drag 0 100", "hit 1", "drag 0 100", "hit 2", "drag 0 100", "miss", "drag 0 100", "hit 3");
-        Assert.Equal(3200, play.Get("select Score from levelsResult where Levels = 1 and Star = 5"));
-        Assert.Equal(999, play.Get("select Score from levelsResult where Levels = 2 and Star = 4"));
+        Assert.Equal(3200, play.Get("select Score from levelsResult where Levels = @p0 and Star = @p1", 1, 5));
+        Assert.Equal(999, play.Get("select Score from levelsResult where Levels = @p0 and Star = @p1", 2, 4));
     }
 }

@@ -7,7 +7,7 @@ public class MenuTests
     [Fact]
     public void MenuShowsTheSavedScoresAndLoadsTheSettings()
     {
-        using var play = new Play("update Main set HiScore = @p0, AllScore = @p1, TorusSelected = 3; update Envirement set Active = Id = 2", 120, 900);
+        using var play = new Play("update Main set HiScore = @p0, AllScore = @p1, TorusSelected = @p2; update Envirement set Active = Id = @p3", 120, 900, 3, 2);
         Assert.Equal("120", Text("Hiscore"));
         Assert.Equal("900", Text("AllScore"));
         Assert.Equal(3, Settings.SelectedTorusID);
@@ -59,7 +59,7 @@ public class MenuTests
     [Fact]
     public void LevelSelectShowsStarsAndOpensOnlyUnlockedLevels()
     {
-        using var play = new Play("update levelsResult set Star = 3, LevelsActive = 1 where Levels = 1; update levelsResult set LevelsActive = 1 where Levels = 2");
+        using var play = new Play("update levelsResult set Star = @p0, LevelsActive = @p1 where Levels = @p2; update levelsResult set LevelsActive = @p1 where Levels = @p3", 3, 1, 1, 2);
         play.Do("Play.PlayClickFunction");
         Assert.Contains("+ Level1/star3", play.Said);
         Assert.DoesNotContain("star4", play.Said);
@@ -76,7 +76,7 @@ public class MenuTests
     [Fact]
     public void Level21PanelOpensOnceLevel20IsUnlocked()
     {
-        using var play = new Play("update levelsResult set LevelsActive = 1");
+        using var play = new Play("update levelsResult set LevelsActive = @p0", 1);
         play.Do("Play.PlayClickFunction", "Level21.finish");
         Assert.Contains("- Canvas/Levels", play.Said);
         Assert.Contains("+ Canvas/Level21Panel", play.Said);
@@ -88,14 +88,14 @@ public class MenuTests
     [Fact]
     public void PlayersEnterNamesThatAreSavedOrDefaulted()
     {
-        using var play = new Play("update PlayerName set Player1 = 'Ann', Player2 = 'Bob', Player3 = 'Cy'");
+        using var play = new Play("update PlayerName set Player1 = @p0, Player2 = @p1, Player3 = @p2", "Ann", "Bob", "Cy");
         play.Do("MainMenu.ShowFastPlayPanel", "Players.ClickTwoPlayer");
         Assert.Contains("+ Levels/Level22", play.Said);
         play.Do("Level1.ClickLevel");
         Assert.Contains("Name1: Ann", play.Said);
         Assert.Null(Find("Player3"));
         play.Do("type Name2", "PlayerName.startLevel");
-        Assert.Equal(1, play.Get("select count(*) from PlayerName where Player1 = 'Ann' and Player2 = ''"));
+        Assert.Equal(1, play.Get("select count(*) from PlayerName where Player1 = @p0 and Player2 = @p1", "Ann", ""));
         Assert.Equal("Player 2", Settings.NamePlayer2);
         Assert.Equal("Level1", Engine.Scene);
         Assert.Contains("NextPlayer/NameOnNextPlayerPanel: Ann", play.Said);

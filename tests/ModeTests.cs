@@ -10,7 +10,7 @@ public class ModeTests
     [Fact]
     public void EndlessGameMovesTheFullPoleAndEndsWithARecord()
     {
-        using var play = new Play("update Main set HiScore = 3, AllScore = 10");
+        using var play = new Play("update Main set HiScore = @p0, AllScore = @p1", 3, 10);
         play.Do("MainMenu.ShowFastPlayPanel", "Players.ClickOnePlayer");
         Assert.Equal("OnePlayer", Engine.Scene);
         Assert.Contains("Canvas/TorusBigText: 7", play.Said);
@@ -32,7 +32,7 @@ public class ModeTests
     [Fact]
     public void TwoPlayersTakeTurnsOnALevelAndAreRanked()
     {
-        using var play = new Play("update PlayerName set Player1 = 'Ann', Player2 = 'Bob'");
+        using var play = new Play("update PlayerName set Player1 = @p0, Player2 = @p1", "Ann", "Bob");
         play.Do("MainMenu.ShowFastPlayPanel", "Players.ClickTwoPlayer", "Level1.ClickLevel", "PlayerName.startLevel");
         Assert.Contains("NextPlayer/NameOnNextPlayerPanel: Ann", play.Said);
         play.Do("Main Camera.nextPlayerPanel");
@@ -43,7 +43,7 @@ public class ModeTests
         Assert.Contains("+ Canvas/ResultPlayerPanel", play.Said);
         Assert.Equal(("Bob", "3300", "Ann", "3200"), (Text("First"), Text("Score1"), Text("Second"), Text("Score2")));
         Assert.Null(Find("ThirdResultImage"));
-        Assert.Equal(0, play.Get("select Score from levelsResult where Levels = 1"));
+        Assert.Equal(0, play.Get("select Score from levelsResult where Levels = @p0", 1));
         play.Do("Main Camera.ResetThisGame");
         Assert.Contains("- Canvas/ResultPlayerPanel", play.Said);
         Assert.Contains("NextPlayer/NameOnNextPlayerPanel: Ann", play.Said);

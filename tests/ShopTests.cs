@@ -17,7 +17,7 @@ public class ShopTests
         play.Do("SelectTorus.No");
         Assert.Equal(50, play.Get("select Torus from Main"));
         play.Do("SelectTorus.onClickButton", "SelectTorus.Yes");
-        Assert.Equal((30, 1), (play.Get("select Torus from Main"), play.Get("select Buy from Torus where Id = 2")));
+        Assert.Equal((30, 1), (play.Get("select Torus from Main"), play.Get("select Buy from Torus where Id = @p0", 2)));
         Assert.Contains("Button2/Label: Select", play.Said);
         play.Do("SelectTorus.right", "SelectTorus.onClickButton");
         Assert.DoesNotContain("YesNo", play.Said);
@@ -38,14 +38,14 @@ public class ShopTests
         play.Do("Envirement.onClickBuyEnvirementDollar");
         Assert.Contains("+ Buy/coinGroup", play.Said);
         Assert.Equal(2, Find("Buy").GetComponent<BuyCoin>().SelectedMenu);
-        play.Get("update Main set Torus = 150");
+        play.Get("update Main set Torus = @p0", 150);
         play.Restart();
         play.Do("MainMenu.ShowBuyPanel", "Envirement.right", "Envirement.onClickButton", "Envirement.BuyEnvirement");
         Assert.Contains("CoinsShadow/Coins: 50", play.Said);
-        Assert.Equal(1, play.Get("select Buy from Envirement where Id = 2"));
+        Assert.Equal(1, play.Get("select Buy from Envirement where Id = @p0", 2));
         play.Do("Envirement.selectEnvir");
         Assert.Equal(2, Settings.fon);
-        Assert.Equal(2, play.Get("select Id from Envirement where Active = 1"));
+        Assert.Equal(2, play.Get("select Id from Envirement where Active = @p0", 1));
         play.Restart();
         play.Do("Play.PlayClickFunction", "Level1.ClickLevel");
         Assert.Equal("Level1-2", Engine.Scene);
