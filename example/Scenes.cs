@@ -200,6 +200,7 @@ public static class Scenes
             spawner.AllTorusSmall[i] = Ring("TorusSmall" + (i + 1));
         }
         spawner.help = Make("Spawn", null, typeof(TorusCreatedCheck), typeof(BoxCollider)).transform;
+        spawner.help.position = new Vector3(4.83f, 1, -3);
         spawner.MatTorus = new Material();
 
         GameObject camera = Make("Main Camera", null, typeof(OnePlayer), typeof(main), typeof(DragTorus));

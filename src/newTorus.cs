@@ -193,6 +193,7 @@ public class newTorus : MonoBehaviour
             {
                 TorusNew = Instantiate(TorusSmall) as GameObject;
             }
+            TorusNew.transform.position = helpPos;
 
             //Пересоздание цвета тора
             if (selectedID == 0)

@@ -35,6 +35,7 @@ public class LevelTests
     {
         using var play = Level(1);
         Assert.True(Game.TorusIsCreated);
+        Assert.Equal(Find("Spawn").transform.position, GameObject.FindWithTag("Torus").transform.position);
         play.Do("drag 30 100");
         Vector3 v = GameObject.FindWithTag("Torus").GetComponent<Rigidbody>().velocity;
         Assert.Equal((30 * 0.075f, 100 * 0.08f, 100 * 0.08f), (v.x, v.y, v.z));
