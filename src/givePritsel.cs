@@ -39,7 +39,7 @@ public class givePritsel : MonoBehaviour {
     void OnTriggerEnter(Collider col)
     {
 
-        if (col.tag == "Point")
+        if (col.tag == "Point" && !give)
         {
             if (DontDestroy.GetComponent<DonDestroyScript>().Sound)
             {
@@ -48,8 +48,7 @@ public class givePritsel : MonoBehaviour {
              // The parent is retagged "Finish" before the bonus is credited.
              transform.parent.tag = "Finish";
             give = true;
-            // Any further "Point" contact before removal calls this again, so the bonus can be
-            // credited more than once.
+            // Credited once: a further "Point" contact during the fade-out finds give set.
             MainCamera.GetComponent<main>().PritselPlus();
         }
     }
