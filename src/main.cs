@@ -344,7 +344,7 @@ public class main : MonoBehaviour
                 }
 
             }
-            else if (Player2Score > Player3Score)
+            else if (Player2Score > Player3Score && Player1Score < Player2Score)
             {
                 Score1.text = Player2Score.ToString();
                 First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2.ToString();

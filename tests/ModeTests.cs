@@ -64,7 +64,7 @@ public class ModeTests
         main game = Game;
         foreach (var (scores, ranking) in new[] {
             ((3, 1, 2), "ACB"), ((3, 2, 1), "ABC"), ((2, 1, 3), "CAB"), ((1, 3, 2), "BCA"), ((2, 3, 1), "BAC"), ((1, 2, 3), "CBA"),
-            ((2, 2, 3), "CBA"), ((3, 1, 1), "draw"), ((3, 2, 3), "draw"), ((1, 2, 2), "draw"), ((2, 2, 1), "BAC") })
+            ((2, 2, 3), "CBA"), ((3, 1, 1), "draw"), ((3, 2, 3), "draw"), ((1, 2, 2), "draw"), ((2, 2, 1), "draw") })
         {
             game.DRAWGAME.SetActive(false);
             game.First.text = game.Second.text = game.Third.text = "";
