@@ -90,6 +90,8 @@ public class PlayClick : MonoBehaviour
         catch (System.Exception ex)
         {
             Debug.Log(ex.Message);
+            i = 0;
+            db.con_db.Close();
         }
 
     }

@@ -119,12 +119,12 @@ public class SelectEnvirement : MonoBehaviour {
                 }
                 i++;
             }
-            // An exception skips this Close and leaves the connection open.
             db.con_db.Close();
         }
         catch (System.Exception ex)
         {
             Debug.Log(ex.Message);
+            db.con_db.Close();
         }
     }
     public void BuyEnvirement()
@@ -169,6 +169,7 @@ public class SelectEnvirement : MonoBehaviour {
         catch(System.Exception ex)
         {
             Debug.Log(ex.Message);
+            db.con_db.Close();
         }
     }
 

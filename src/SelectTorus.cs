@@ -206,6 +206,7 @@ public class SelectTorus : MonoBehaviour {
         catch (System.Exception ex)
         {
             Debug.Log(ex.Message);
+            db.con_db.Close();
         }
     }
 

@@ -27,6 +27,9 @@ public class ShopTests
         play.Restart();
         play.Do("Play.PlayClickFunction", "Level1.ClickLevel");
         Assert.Equal("Torus2", GameObject.FindWithTag("Torus").name);
+        play.Get("delete from Main");
+        play.Do("Main Camera.GetMenu", "MainMenu.SelectTorus", "SelectTorus.Yes", "SelectTorus.onClickButton");
+        Assert.Equal(1, play.Get("select Id from Torus where Selected = @p0", 1));
     }
 
     [Fact]
@@ -49,6 +52,14 @@ public class ShopTests
         play.Restart();
         play.Do("Play.PlayClickFunction", "Level1.ClickLevel");
         Assert.Equal("Level1-2", Engine.Scene);
+        // A row beyond the shop's pages, then a Main table with no row: the shop still saves the choice.
+        play.Get("insert into Envirement values (@p0, @p1, @p2, @p2)", 3, "Dusk", 0);
+        play.Restart();
+        play.Do("MainMenu.ShowBuyPanel", "Envirement.selectEnvir");
+        Assert.Equal(1, play.Get("select Id from Envirement where Active = @p0", 1));
+        play.Get("delete from Main");
+        play.Do("Envirement.right", "Envirement.BuyEnvirement", "Envirement.selectEnvir");
+        Assert.Equal(2, play.Get("select Id from Envirement where Active = @p0", 1));
     }
 
     [Fact]
@@ -72,6 +83,8 @@ public class ShopTests
         Assert.Equal(1, play.Get("select Pritsel from Main"));
         Assert.Contains("Canvas/PritselText: 1", play.Said);
         Assert.Equal("Finish", GameObject.Find("Marker").transform.parent.tag);
+        Engine.Trigger(Find("Point"), Find("Marker"), true);
+        Assert.Equal(1, play.Get("select Pritsel from Main"));
         play.Do("Main Camera.NewtTorusCoin", "touch TorusCoin");
         Assert.Equal(51, play.Get("select Torus from Main"));
         Assert.Contains("Canvas/Coins: 51", play.Said);
