@@ -60,13 +60,14 @@ public class MainMenu : MonoBehaviour
         {
             // Any database error is only logged, and the rest of Start still runs.
             Debug.Log(ex.Message);
+            db.con_db.Close();
         }
 
         GameObject.FindWithTag("DontDestroy").GetComponent<DonDestroyScript>().SelectManyPlayerOnOne = false;
         GameObject.FindWithTag("DontDestroy").GetComponent<DonDestroyScript>().SelectedLevel = 0;
 
-        // SoundOffOn flips the flag, so the value loaded above ends up inverted before it is saved
-        // back.
+        // SoundOffOn sets the shared flag to the value loaded above (the button keeps its opposite)
+        // and saves it unchanged.
         GameObject.Find("sound").GetComponent<Sound>().SoundOffOn();
     }
 
