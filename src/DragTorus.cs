@@ -62,7 +62,7 @@ public class DragTorus : MonoBehaviour
     /// </summary>
     void Place(GameObject prefab)
     {
-        GameObject bonus = Instantiate(prefab) as GameObject;
+        GameObject bonus = Instantiate(prefab);
         bonus.transform.position = new Vector3(4.83f + Random.Range(-1f, 1f), prefab.transform.position.y, 1 + Random.Range(0, 0.3f));
     }
 }

@@ -33,7 +33,7 @@ public class giveTorus:MonoBehaviour
             // At 80 frames the scale has dropped by 8 per axis, so the timing is tied to frame
             // rate; removes the grandparent, taking this ring with it.
             if (time == 80)
-                Destroy ((GameObject)this.transform.parent.transform.parent.gameObject);
+                Destroy (this.transform.parent.transform.parent.gameObject);
 		}
     }
 

@@ -187,18 +187,18 @@ public class newTorus : MonoBehaviour
             helpPos = help.position;
             if (MainCamera.GetComponent<main>().TorusSize == "Big")
             {
-                TorusNew = Instantiate(Torus) as GameObject;
+                TorusNew = Instantiate(Torus);
             }
             else
             {
-                TorusNew = Instantiate(TorusSmall) as GameObject;
+                TorusNew = Instantiate(TorusSmall);
             }
             TorusNew.transform.position = helpPos;
 
             //Пересоздание цвета тора
             if (selectedID == 0)
             {
-                newMat = Instantiate(MatTorus) as Material;
+                newMat = Instantiate(MatTorus);
                 newMat.color = new Color(Random.Range(0.1f, 1f), Random.Range(0.1f, 1f), Random.Range(0.1f, 1f));
                 TorusNew.GetComponentInChildren<Renderer>().material = newMat;
             }
