@@ -61,7 +61,7 @@ public class Player2 : MonoBehaviour {
 
         // The level to load is taken from this object's own name, so the button object must be
         // named after its scene.
-        playername.GetComponent<SetNameToBase>().setToBaseName(transform.gameObject.transform.name);
+        playername.GetComponent<SetNameToBase>().setToBaseName(transform.name);
     }
 
     public void Click()

@@ -187,7 +187,7 @@ public class SelectEnvirement : MonoBehaviour {
     public void onClickBuyEnvirementDollar()
     {
         BuyWindow.SetActive(false);
-        transform.gameObject.transform.parent.GetComponent<Visiblebuy>().selectCoin();
+        transform.parent.GetComponent<Visiblebuy>().selectCoin();
     }
 
     public void onClickNoBuyEnvirementDollar()

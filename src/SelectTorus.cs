@@ -70,7 +70,7 @@ public class SelectTorus : MonoBehaviour {
                 // Column 3 marks the equipped ring, whose button is disabled and relabelled.
                 if (IntToBool(db.rdr.GetInt32(3)))
                 {
-                    Selected[i].gameObject.SetActive(true);
+                    Selected[i].SetActive(true);
                     SorB[i].image.enabled = false;
                     SorB[i].enabled = false;
                     SorB[i].transform.GetComponentInChildren<Text>().text = "Selected";
@@ -78,7 +78,7 @@ public class SelectTorus : MonoBehaviour {
                 }
                 else
                 {
-                    Selected[i].gameObject.SetActive(false);
+                    Selected[i].SetActive(false);
                     SorB[i].image.enabled = true;
                     SorB[i].enabled = true;
                     SorB[i].transform.GetComponentInChildren<Text>().color = new Color32(255, 216, 0, 255);

@@ -172,7 +172,7 @@ public class pointPlus : MonoBehaviour
 
 
             // The hit point is retagged so the same ring is not counted again.
-            col.transform.transform.tag = "Finish";
+            col.transform.tag = "Finish";
 
             // A new record is flagged once per game, only when the shown score beats the stored
             // best.

@@ -38,7 +38,6 @@ namespace UnityEngine
         public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
         public bool active => activeInHierarchy;
         internal override bool Gone => destroyed;
-        public GameObject gameObject => this;
 
         public GameObject(string name = "GameObject") : this(name, true) { }
 
