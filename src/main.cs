@@ -252,22 +252,22 @@ public class main : MonoBehaviour
             if (Player1Score > Player2Score)
             {
                 Score1.text = Player1Score.ToString();
-                First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1.ToString();
+                First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1;
                 Torus1.text = iTorus1.ToString();
                 Shest1.text = iShest1.ToString();
                 Score2.text = Player2Score.ToString();
-                Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2.ToString();
+                Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2;
                 Torus2.text = iTorus2.ToString();
                 Shest2.text = iShest2.ToString();
             }
             else if (Player1Score < Player2Score)
             {
                 Score1.text = Player2Score.ToString();
-                First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2.ToString();
+                First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2;
                 Torus1.text = iTorus2.ToString();
                 Shest1.text = iShest2.ToString();
                 Score2.text = Player1Score.ToString();
-                Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1.ToString();
+                Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1;
                 Torus2.text = iTorus1.ToString();
                 Shest2.text = iShest1.ToString();
             }
@@ -287,28 +287,28 @@ public class main : MonoBehaviour
                 if (Player1Score > Player3Score)
                 {
                     Score1.text = Player1Score.ToString();
-                    First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1.ToString();
+                    First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1;
                     Torus1.text = iTorus1.ToString();
                     Shest1.text = iShest1.ToString();
                     if (Player3Score > Player2Score)
                     {
                         Score2.text = Player3Score.ToString();
-                        Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3.ToString();
+                        Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3;
                         Torus2.text = iTorus3.ToString();
                         Shest2.text = iShest3.ToString();
                         Score3.text = Player2Score.ToString();
-                        Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2.ToString();
+                        Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2;
                         Torus3.text = iTorus2.ToString();
                         Shest3.text = iShest2.ToString();
                     }
                     else if (Player3Score < Player2Score)
                     {
                         Score2.text = Player2Score.ToString();
-                        Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2.ToString();
+                        Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2;
                         Torus2.text = iTorus2.ToString();
                         Shest2.text = iShest2.ToString();
                         Score3.text = Player3Score.ToString();
-                        Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3.ToString();
+                        Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3;
                         Torus3.text = iTorus3.ToString();
                         Shest3.text = iShest3.ToString();
                     }
@@ -323,15 +323,15 @@ public class main : MonoBehaviour
                 else if (Player1Score < Player3Score)
                 {
                     Score1.text = Player3Score.ToString();
-                    First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3.ToString();
+                    First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3;
                     Torus1.text = iTorus3.ToString();
                     Shest1.text = iShest3.ToString();
                     Score2.text = Player1Score.ToString();
-                    Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1.ToString();
+                    Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1;
                     Torus2.text = iTorus1.ToString();
                     Shest2.text = iShest1.ToString();
                     Score3.text = Player2Score.ToString();
-                    Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2.ToString();
+                    Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2;
                     Torus3.text = iTorus2.ToString();
                     Shest3.text = iShest2.ToString();
                 }
@@ -347,28 +347,28 @@ public class main : MonoBehaviour
             else if (Player2Score > Player3Score && Player1Score < Player2Score)
             {
                 Score1.text = Player2Score.ToString();
-                First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2.ToString();
+                First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2;
                 Torus1.text = iTorus2.ToString();
                 Shest1.text = iShest2.ToString();
                 if (Player3Score > Player1Score)
                 {
                     Score2.text = Player3Score.ToString();
-                    Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3.ToString();
+                    Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3;
                     Torus2.text = iTorus3.ToString();
                     Shest2.text = iShest3.ToString();
                     Score3.text = Player1Score.ToString();
-                    Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1.ToString();
+                    Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1;
                     Torus3.text = iTorus1.ToString();
                     Shest3.text = iShest1.ToString();
                 }
                 else if (Player3Score < Player1Score)
                 {
                     Score2.text = Player1Score.ToString();
-                    Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1.ToString();
+                    Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1;
                     Torus2.text = iTorus1.ToString();
                     Shest2.text = iShest1.ToString();
                     Score3.text = Player3Score.ToString();
-                    Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3.ToString();
+                    Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3;
                     Torus3.text = iTorus3.ToString();
                     Shest3.text = iShest3.ToString();
                 }
@@ -383,15 +383,15 @@ public class main : MonoBehaviour
             else if (Player2Score < Player3Score)
             {
                 Score1.text = Player3Score.ToString();
-                First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3.ToString();
+                First.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer3;
                 Torus1.text = iTorus3.ToString();
                 Shest1.text = iShest3.ToString();
                 Score2.text = Player2Score.ToString();
-                Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2.ToString();
+                Second.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer2;
                 Torus2.text = iTorus2.ToString();
                 Shest2.text = iShest2.ToString();
                 Score3.text = Player1Score.ToString();
-                Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1.ToString();
+                Third.text = DontDestroy.GetComponent<DonDestroyScript>().NamePlayer1;
                 Torus3.text = iTorus1.ToString();
                 Shest3.text = iShest1.ToString();
             }
