@@ -12,7 +12,7 @@ using UnityEngine.UI;
 public class DonDestroyScript : MonoBehaviour
 {
 
-    private static DonDestroyScript playerInstance;
+    private static DonDestroyScript instance;
 
     // Важные переменные
 
@@ -39,9 +39,9 @@ public class DonDestroyScript : MonoBehaviour
         // destroyed only afterwards.
         DontDestroyOnLoad(this);
 
-        if (playerInstance == null)
+        if (instance == null)
         {
-            playerInstance = this;
+            instance = this;
         }
         else
         {

@@ -78,7 +78,7 @@ public class SelectEnvirement : MonoBehaviour {
     /// </summary>
     public void UpdateBase()
     {
-        int price, bool_class;
+        int bought, active;
         int i = 0;
         if (db.con_db == null)
         {
@@ -91,11 +91,11 @@ public class SelectEnvirement : MonoBehaviour {
             db.rdr = db.cmd_db.ExecuteReader();
             while (db.rdr.Read())
             {
-                price = db.rdr.GetInt32(2);
-                bool_class = db.rdr.GetInt32(3);
+                bought = db.rdr.GetInt32(2);
+                active = db.rdr.GetInt32(3);
                 // Column 3 marks the active background, which shows the selected marker instead of
                 // the select button.
-                if (bool_class == 1)
+                if (active == 1)
                 {
                     selected[i].SetActive(true);
                     SelectButton[i].SetActive(false);
@@ -107,7 +107,7 @@ public class SelectEnvirement : MonoBehaviour {
                 }
                 // A value of 1 in column 2 is read as owned: the price and buy button are hidden,
                 // and only owned items keep a select button.
-                if (price == 1)
+                if (bought == 1)
                 {
                     PriceTillo[i].SetActive(false);
                     Button[i].SetActive(false);

@@ -639,9 +639,9 @@ public class main : MonoBehaviour
         if (GameObject.FindGameObjectWithTag("Shest") != null)
         {
             GameObject[] TagsToRefresh = GameObject.FindGameObjectsWithTag("Shest");
-            foreach (GameObject TagToDestroy in TagsToRefresh)
+            foreach (GameObject TagToRefresh in TagsToRefresh)
             {
-                TagToDestroy.GetComponent<pointPlus>().Pointplus = 0;
+                TagToRefresh.GetComponent<pointPlus>().Pointplus = 0;
             }
         }
 
@@ -962,9 +962,9 @@ public class main : MonoBehaviour
         if (GameObject.FindGameObjectWithTag("Shest") != null)
         {
             GameObject[] TagsToRefresh = GameObject.FindGameObjectsWithTag("Shest");
-            foreach (GameObject TagToDestroy in TagsToRefresh)
+            foreach (GameObject TagToRefresh in TagsToRefresh)
             {
-                TagToDestroy.GetComponent<pointPlus>().Pointplus = 0;
+                TagToRefresh.GetComponent<pointPlus>().Pointplus = 0;
             }
         }
 

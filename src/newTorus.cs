@@ -77,10 +77,9 @@ public class newTorus : MonoBehaviour
                 {
                     if (GameObject.FindGameObjectWithTag("Shest") != null)
                     {
-                        GameObject[] tmpshest = GameObject.FindGameObjectsWithTag("Shest");
-                        foreach (GameObject tmp in tmpshest)
+                        foreach (GameObject shest in GameObject.FindGameObjectsWithTag("Shest"))
                         {
-                            tmp.GetComponent<pointPlus>().Pointplus = 0;
+                            shest.GetComponent<pointPlus>().Pointplus = 0;
                         }
                     }
 
